@@ -20,9 +20,7 @@ namespace CommonFramework
         {
             if (Debug.unityLogger.logEnabled)
             {
-                // Color.ToString gives "RGBA(...)" text, not a colour name, so the rich-text tag
-                // receives that lowered string.
-                Debug.Log($"<color={color.ToString().ToLower()}>{log}</color>");
+                Debug.Log($"<color=#{ColorUtility.ToHtmlStringRGBA(color)}>{log}</color>");
                 
                 if (m_visualDebugger != null)
                 {
@@ -35,7 +33,7 @@ namespace CommonFramework
         {
             if (Debug.unityLogger.logEnabled)
             {
-                Debug.LogWarning($"<color={color.ToString().ToLower()}>{log}</color>");
+                Debug.LogWarning($"<color=#{ColorUtility.ToHtmlStringRGBA(color)}>{log}</color>");
 
                 if (m_visualDebugger != null)
                 {
@@ -48,7 +46,7 @@ namespace CommonFramework
         {
             if (Debug.unityLogger.logEnabled)
             {
-                Debug.LogError($"<color={color.ToString().ToLower()}>{log}</color>");
+                Debug.LogError($"<color=#{ColorUtility.ToHtmlStringRGBA(color)}>{log}</color>");
 
                 if (m_visualDebugger != null)
                 {
@@ -83,15 +81,14 @@ namespace CommonFramework
         }
 
         /// <summary>
-        /// With no extra arguments the params array is empty, not null, so string.Format still runs
-        /// and a log containing literal braces throws.
+        /// Formats only when arguments are given, so a log containing literal braces and no
+        /// arguments is kept as it is.
         /// </summary>
         public static void Log(Color color, string log, params object[] args)
         {
             string combinedLog = log;
 
-            // Only an explicit null array skips formatting and logs the text as it is.
-            if (args != null)
+            if (args != null && args.Length > 0)
             {
                 combinedLog = string.Format(log, args);
             }
@@ -113,7 +110,7 @@ namespace CommonFramework
         {
             string combinedLog = log;
 
-            if (args != null)
+            if (args != null && args.Length > 0)
             {
                 combinedLog = string.Format(log, args);
             }
@@ -135,7 +132,7 @@ namespace CommonFramework
         {
             string combinedLog = log;
 
-            if (args != null)
+            if (args != null && args.Length > 0)
             {
                 combinedLog = string.Format(log, args);
             }

@@ -35,16 +35,14 @@ namespace CommonFramework
 
         private void Awake()
         {
-            // Registration happens before the queue exists, so a log arriving in between would hit
-            // a null queue.
-            Debugger.Init(this);
-
             m_logQueue = new Queue<VisualLog>();
 
             m_logColor = new Dictionary<LogType, Color>();
             m_logColor.Add(LogType.Log, Color.cyan);
             m_logColor.Add(LogType.Warning, Color.yellow);
             m_logColor.Add(LogType.Error, Color.red);
+
+            Debugger.Init(this);
         }
 
         private void OnGUI()
@@ -79,8 +77,8 @@ namespace CommonFramework
             {
                 m_logType = logType;
                 // The text is captured at log time, so later changes to the object don't alter the
-                // panel; a null log throws here.
-                m_log = log.ToString();
+                // panel; a null log gives empty text.
+                m_log = $"{log}";
             }
 
             public LogType LogType

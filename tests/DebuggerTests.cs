@@ -15,16 +15,16 @@ namespace Tests
         {
             string[] lines = Capture(() =>
             {
-                Debugger.Log("plain");
+                Debugger.Log("state {open}");
                 Debugger.Warning("{0} of {1}", 1, 2);
                 Debugger.Error(Color.cyan, "failed");
             });
 
             Assert.Equal(new[]
             {
-                "Log: <color=rgba(1.000, 1.000, 1.000, 1.000)>plain</color>",
-                "Warning: <color=rgba(1.000, 0.922, 0.016, 1.000)>1 of 2</color>",
-                "Error: <color=rgba(0.000, 1.000, 1.000, 1.000)>failed</color>"
+                "Log: <color=#FFFFFFFF>state {open}</color>",
+                "Warning: <color=#FFEB04FF>1 of 2</color>",
+                "Error: <color=#00FFFFFF>failed</color>"
             }, lines);
         }
 
@@ -33,6 +33,7 @@ namespace Tests
         {
             VisualDebugger visualDebugger = new VisualDebugger();
             Program.Send(visualDebugger, "Awake");
+            Debugger.Log((object)null);
             Debugger.Log("first");
             Debugger.Warning("second");
             Debugger.Error("third");
@@ -45,7 +46,8 @@ namespace Tests
                 "Toggle Visual Debugger True",
                 "Label RGBA(1.000, 0.000, 0.000, 1.000) third",
                 "Label RGBA(1.000, 0.922, 0.016, 1.000) second",
-                "Label RGBA(0.000, 1.000, 1.000, 1.000) first"
+                "Label RGBA(0.000, 1.000, 1.000, 1.000) first",
+                "Label RGBA(0.000, 1.000, 1.000, 1.000) "
             }, Capture(() => Program.Send(visualDebugger, "OnGUI")));
 
             for (int i = 4; i <= 51; i++)

@@ -73,6 +73,19 @@ namespace UnityEngine
         public static readonly Color yellow = new Color(1.0f, 0.92156863f, 0.015686275f, 1.0f);
     }
 
+    public static class ColorUtility
+    {
+        public static string ToHtmlStringRGBA(Color color)
+        {
+            return $"{Channel(color.r)}{Channel(color.g)}{Channel(color.b)}{Channel(color.a)}";
+        }
+
+        private static string Channel(float value)
+        {
+            return ((int)Math.Round(value * 255.0f)).ToString("X2");
+        }
+    }
+
     public struct Vector2
     {
         public static readonly Vector2 zero = new Vector2();
