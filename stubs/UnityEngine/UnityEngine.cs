@@ -1,7 +1,6 @@
 // A plain stand-in for the Unity engine, which can't run here: only the engine members that
 // CommonFramework calls, printing what the console, the gizmo renderer and the GUI are given.
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
