@@ -17,14 +17,16 @@ namespace Tests
             {
                 Debugger.Log("state {open}");
                 Debugger.Warning("{0} of {1}", 1, 2);
-                Debugger.Error(Color.cyan, "failed");
+                Debugger.Warning("{ready}");
+                Debugger.Error(Color.cyan, "failed {disk}");
             });
 
             Assert.Equal(new[]
             {
                 "Log: <color=#FFFFFFFF>state {open}</color>",
                 "Warning: <color=#FFEB04FF>1 of 2</color>",
-                "Error: <color=#00FFFFFF>failed</color>"
+                "Warning: <color=#FFEB04FF>{ready}</color>",
+                "Error: <color=#00FFFFFF>failed {disk}</color>"
             }, lines);
         }
 
